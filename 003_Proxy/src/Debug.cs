@@ -6,6 +6,6 @@ namespace Proxy
         /// <summary>
         /// One shared logger for the whole assembly, created once when the class is first used.
         /// </summary>
-        internal static Logger Log = new Logger("WebApps");
+        internal static FileLogger Log = new FileLogger("WebApps");
     }
 }
