@@ -1,6 +1,5 @@
 using System;
 using Proxy.Mono.Transport.PrxNetClient.Asf;
-using Proxy.WebApps.ClientSDK.WebApps;
 using System.Net.WebSockets;
 
 namespace Proxy.WebApps.ClientSDK.WebApps
